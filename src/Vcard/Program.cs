@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using System.IO;
 
-using Vcard.Language;
 
 
 
