@@ -61,8 +61,9 @@ namespace Vcard.Tests
         }
 
         /// <summary>
-        /// Convert with no file, a file that can't be read, Convert with nothing mapped: the log
-        /// says so, the form keeps what it had and no file is written.
+        /// Convert with no file, a file that can't be read, Convert with nothing mapped, a save
+        /// folder that can't be made: the log says so, the form keeps what it had and no file is
+        /// written.
         /// </summary>
         [Fact]
         public void Mistakes_Are_Logged_And_Write_Nothing()
@@ -86,6 +87,15 @@ namespace Vcard.Tests
                 convert.PerformClick();
                 Assert.Contains("Please map at least one field.", log.Text);
                 Assert.False(Directory.Exists(folder));
+
+                string file_in_the_way = Path.GetTempFileName();
+                Find<TextBox>(form, "textBox_Save_Folder").Text = Path.Combine(file_in_the_way, "sub");
+                Map(form, "First Name", "First");
+                string before = log.Text;
+                convert.PerformClick();
+                File.Delete(file_in_the_way);
+                Assert.NotEqual(before, log.Text);
+                Assert.DoesNotContain("contacts saved", log.Text);
             }
         }
     }

@@ -21,6 +21,7 @@ namespace Vcard.Tests
             MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Thread ui = new Thread(() => main.Invoke(null, null));
             ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
             SpinWait.SpinUntil(() => Form1.mainobj != null && Form1.mainobj.IsHandleCreated, 20000);
             Form1 form = Form1.mainobj;
