@@ -18,12 +18,13 @@ namespace Vcard.Tests
         static string[] Card(string version, bool skip_empty, bool name_mapped, params string[] fields)
         {
             MethodInfo builder = typeof(vCard_Versions).GetMethod("VCARD_VERSION_" + version);
-            object[] args = builder.GetParameters().Select(p => (object)"").ToArray();
+            ParameterInfo[] parameters = builder.GetParameters();
+            object[] args = parameters.Select(p => (object)"").ToArray();
             args[0] = skip_empty;
             args[1] = name_mapped;
             for (int i = 0; i < fields.Length; i += 2)
             {
-                args[builder.GetParameters().Single(p => p.Name == fields[i]).Position] = fields[i + 1];
+                args[parameters.Single(p => p.Name == fields[i]).Position] = fields[i + 1];
             }
             return builder.Invoke(null, args).ToString().Split(new[] { "\r\n" }, StringSplitOptions.None);
         }
