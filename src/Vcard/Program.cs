@@ -233,8 +233,10 @@ namespace Vcard
                 if (ImagePath.Trim().Length > 0)
                 {
                     // Scales to 50x50 regardless of the source aspect ratio, which keeps the
-                    // embedded photos small.
-                    Bitmap bmp = new Bitmap(Image.FromFile(ImagePath), new Size(50, 50));
+                    // embedded photos small. The source image is released once it is scaled.
+                    Image source = Image.FromFile(ImagePath);
+                    Bitmap bmp = new Bitmap(source, new Size(50, 50));
+                    source.Dispose();
                     Byte[] bArr = ConvertBitMapToByteArray(bmp);
                     bmp.Dispose();
                     try

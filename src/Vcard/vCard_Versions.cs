@@ -1,7 +1,9 @@
 namespace Vcard
 {
     using System;
+    using System.Globalization;
     using System.Text;
+    using System.Text.RegularExpressions;
 
     /// <summary>
     /// Holds three builders, one per card format version, plus the IsUnicode helper they share.
@@ -250,11 +252,11 @@ namespace Vcard
             {
                 if (IsUnicode(_email2))
                 {
-                    _vCard.Append("EMAIL; INTERNET;CHARSET=utf-8:" + _email2 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET;CHARSET=utf-8:" + _email2 + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("EMAIL; INTERNET:" + _email2 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET:" + _email2 + "\r\n");
                 }
             }
 
@@ -262,11 +264,11 @@ namespace Vcard
             {
                 if (IsUnicode(_email3))
                 {
-                    _vCard.Append("EMAIL; INTERNET;CHARSET=utf-8:" + _email3 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET;CHARSET=utf-8:" + _email3 + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("EMAIL; INTERNET:" + _email3 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET:" + _email3 + "\r\n");
                 }
 
             }
@@ -311,16 +313,16 @@ namespace Vcard
                 }
             }
 
-            // The note is written on one line as received. Line breaks inside it are not escaped.
+            // The note is written on one line: a note with line breaks goes out quoted-printable.
             if (_note.Length > 0 || Include_Unchkd_Filed)
             {
                 if (IsUnicode(_note))
                 {
-                    _vCard.Append("NOTE;CHARSET=utf-8:" + _note + "\r\n");
+                    _vCard.Append("NOTE;CHARSET=utf-8" + Note_Value_2_1(_note) + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("NOTE:" + _note + "\r\n");
+                    _vCard.Append("NOTE" + Note_Value_2_1(_note) + "\r\n");
                 }
             }
 
@@ -1231,11 +1233,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -1243,11 +1245,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("X-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -1255,11 +1257,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -1300,16 +1302,16 @@ namespace Vcard
                 }
             }
 
-            // PhoneticGivenName, in three copies under the PHONETIC-LAST-NAME names.
+            // PhoneticGivenName, in three copies under the PHONETIC-FIRST-NAME names.
             if (PhoneticGivenName.Length > 0 || Include_Unchkd_Filed)
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("X-MS-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-MS-PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -1317,11 +1319,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("X-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -1329,11 +1331,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -1391,7 +1393,7 @@ namespace Vcard
             // REV uses the basic form with no separators: yyyyMMdd, "T", HHmmss in 24-hour time,
             // then "Z" for UTC. For example, 3:04:05 pm UTC is written as "T150405Z" after the
             // eight-digit date.
-            _vCard.Append("REV:" + _date.ToString("yyyyMMdd") + "T" + _date.ToString("HHmmss") + "Z" + "\r\n");
+            _vCard.Append("REV:" + _date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "T" + _date.ToString("HHmmss", CultureInfo.InvariantCulture) + "Z" + "\r\n");
             // END closes the card. Nothing is appended after it, so cards returned in sequence
             // concatenate cleanly.
             _vCard.Append("END:VCARD\r\n");
@@ -1613,11 +1615,11 @@ namespace Vcard
             {
                 if (IsUnicode(_email2))
                 {
-                    _vCard.Append("EMAIL; INTERNET;CHARSET=utf-8:" + _email2 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET;CHARSET=utf-8:" + _email2 + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("EMAIL; INTERNET:" + _email2 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET:" + _email2 + "\r\n");
                 }
             }
 
@@ -1625,11 +1627,11 @@ namespace Vcard
             {
                 if (IsUnicode(_email3))
                 {
-                    _vCard.Append("EMAIL; INTERNET;CHARSET=utf-8:" + _email3 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET;CHARSET=utf-8:" + _email3 + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("EMAIL; INTERNET:" + _email3 + "\r\n");
+                    _vCard.Append("EMAIL;INTERNET:" + _email3 + "\r\n");
                 }
             }
 
@@ -1675,11 +1677,11 @@ namespace Vcard
             {
                 if (IsUnicode(_note))
                 {
-                    _vCard.Append("NOTE;CHARSET=utf-8:" + _note + "\r\n");
+                    _vCard.Append("NOTE;CHARSET=utf-8:" + Regex.Replace(_note, "\r\n|\r|\n", "\\n") + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("NOTE:" + _note + "\r\n");
+                    _vCard.Append("NOTE:" + Regex.Replace(_note, "\r\n|\r|\n", "\\n") + "\r\n");
                 }
             }
 
@@ -2571,11 +2573,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -2583,11 +2585,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("X-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -2595,11 +2597,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -2643,11 +2645,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("X-MS-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-MS-PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -2655,11 +2657,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("X-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -2667,11 +2669,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -2726,7 +2728,7 @@ namespace Vcard
             }
 
             // The same basic UTC stamp as the 2.1 card: date digits, "T", six time digits, "Z".
-            _vCard.Append("REV:" + _date.ToString("yyyyMMdd") + "T" + _date.ToString("HHmmss") + "Z" + "\r\n");
+            _vCard.Append("REV:" + _date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "T" + _date.ToString("HHmmss", CultureInfo.InvariantCulture) + "Z" + "\r\n");
             _vCard.Append("END:VCARD\r\n");
             return _vCard;
         }
@@ -2894,11 +2896,11 @@ namespace Vcard
             // bare-parameter layout.
             if (_email2.Length > 0 || Include_Unchkd_Filed)
             {
-                _vCard.Append("EMAIL; INTERNET;CHARSET=utf-8:" + _email2 + "\r\n");
+                _vCard.Append("EMAIL;INTERNET;CHARSET=utf-8:" + _email2 + "\r\n");
             }
             if (_email3.Length > 0 || Include_Unchkd_Filed)
             {
-                _vCard.Append("EMAIL; INTERNET;CHARSET=utf-8:" + _email3 + "\r\n");
+                _vCard.Append("EMAIL;INTERNET;CHARSET=utf-8:" + _email3 + "\r\n");
             }
 
             if (_website.Length > 0 || Include_Unchkd_Filed)
@@ -2921,8 +2923,8 @@ namespace Vcard
 
             if (_note.Length > 0 || Include_Unchkd_Filed)
             {
-                // NOTE is always marked utf-8 and written on one line as received.
-                _vCard.Append("NOTE;CHARSET=utf-8:" + _note + "\r\n");
+                // NOTE is always marked utf-8 and written on one line, its line breaks escaped as \n.
+                _vCard.Append("NOTE;CHARSET=utf-8:" + Regex.Replace(_note, "\r\n|\r|\n", "\\n") + "\r\n");
             }
 
 
@@ -3808,11 +3810,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -3820,11 +3822,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("X-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("X-PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -3832,11 +3834,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticFamilyName))
                 {
-                    _vCard.Append("PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticFamilyName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("PHONETIC-FIRST-NAME:" + PhoneticFamilyName + "\r\n");
+                    _vCard.Append("PHONETIC-LAST-NAME:" + PhoneticFamilyName + "\r\n");
                 }
             }
 
@@ -3880,11 +3882,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("X-MS-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-MS-PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-MS-PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -3892,11 +3894,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("X-PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("X-PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("X-PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -3904,11 +3906,11 @@ namespace Vcard
             {
                 if (IsUnicode(PhoneticGivenName))
                 {
-                    _vCard.Append("PHONETIC-LAST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("PHONETIC-FIRST-NAME;CHARSET=utf-8:" + PhoneticGivenName + "\r\n");
                 }
                 else
                 {
-                    _vCard.Append("PHONETIC-LAST-NAME:" + PhoneticGivenName + "\r\n");
+                    _vCard.Append("PHONETIC-FIRST-NAME:" + PhoneticGivenName + "\r\n");
                 }
             }
 
@@ -3964,7 +3966,7 @@ namespace Vcard
 
             // The 3.0 stamp uses the extended layout with separators: yyyy-MM-dd, "T", HH:mm:ss in
             // 24-hour time, "Z". For example, 3:04:05 pm UTC is written as "T15:04:05Z".
-            _vCard.Append("REV:" + _date.ToString("yyyy-MM-dd") + "T" + _date.ToString("HH:mm:ss") + "Z" + "\r\n");
+            _vCard.Append("REV:" + _date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "T" + _date.ToString("HH:mm:ss", CultureInfo.InvariantCulture) + "Z" + "\r\n");
             // Closes the card. The returned builder ends right after this line.
             _vCard.Append("END:VCARD\r\n");
             return _vCard;
@@ -4001,6 +4003,25 @@ namespace Vcard
             // True means at least one character needed replacing. False means every character is
             // 0-127, including the empty string.
             return x;
+        }
+
+        /// <summary>
+        /// The rest of a 2.1 NOTE line after its CHARSET: ":" and the note as given, or, for a note
+        /// with line breaks, ";ENCODING=QUOTED-PRINTABLE:" and its UTF-8 bytes, each one that is not
+        /// printable ASCII, and '=', written as =XX, so that the breaks stay inside the one line.
+        /// </summary>
+        static string Note_Value_2_1(string note)
+        {
+            if (note.IndexOfAny(new[] { '\r', '\n' }) < 0)
+            {
+                return ":" + note;
+            }
+            StringBuilder encoded = new StringBuilder(";ENCODING=QUOTED-PRINTABLE:");
+            foreach (byte b in Encoding.UTF8.GetBytes(note))
+            {
+                encoded.Append((b > 32 && b < 127 && b != '=') ? ((char)b).ToString() : "=" + b.ToString("X2"));
+            }
+            return encoded.ToString();
         }
 
     }

@@ -112,6 +112,16 @@ namespace Vcard.Tests
         }
 
         [Fact]
+        public void A_Note_On_Several_Lines_Stays_One_Property()
+        {
+            // 2.1 writes it quoted-printable, from its UTF-8 bytes; 3.0 and 4.0 escape each line break as \n.
+            Assert.Contains("NOTE;ENCODING=QUOTED-PRINTABLE:Call=20at=205=0D=0Aside=3Ddoor", Card("2_1", true, false, "_note", "Call at 5\r\nside=door"));
+            Assert.Contains("NOTE;CHARSET=utf-8;ENCODING=QUOTED-PRINTABLE:Caf=C3=A9=0Aok", Card("2_1", true, false, "_note", "Café\nok"));
+            Assert.Contains("NOTE;CHARSET=utf-8:Call at 5\\nside\\nok", Card("3_0", true, false, "_note", "Call at 5\r\nside\nok"));
+            Assert.Contains("NOTE:Call at 5\\nside", Card("4_0", true, false, "_note", "Call at 5\nside"));
+        }
+
+        [Fact]
         public void IsUnicode_Finds_Non_Ascii_Text()
         {
             Assert.False(vCard_Versions.IsUnicode("Lee"));
