@@ -18,10 +18,15 @@ public class Banner_Grd_Clr_Panel : Panel
     protected override void OnPaint(PaintEventArgs e)
     {
         // Both ends use the same colour, so the fill is a flat grey. A new brush is built on every
-        // paint.
-        banner_brush = new LinearGradientBrush(this.ClientRectangle, Color.FromArgb(255, Theme_clr_1), Color.FromArgb(255, Theme_clr_1), LinearGradientMode.Horizontal);
+        // paint and released after the fill; an empty client area, which a brush can't span, is
+        // not filled.
+        if (this.ClientRectangle.Width > 0 && this.ClientRectangle.Height > 0)
+        {
+            banner_brush = new LinearGradientBrush(this.ClientRectangle, Color.FromArgb(255, Theme_clr_1), Color.FromArgb(255, Theme_clr_1), LinearGradientMode.Horizontal);
 
-        e.Graphics.FillRectangle(banner_brush, this.ClientRectangle);
+            e.Graphics.FillRectangle(banner_brush, this.ClientRectangle);
+            banner_brush.Dispose();
+        }
 
         base.OnPaint(e);
     }
