@@ -40,7 +40,7 @@ namespace Vcard
         /// <summary>
         /// The signature the three card builders of vCard_Versions share.
         /// </summary>
-        delegate StringBuilder Card_Builder(bool Include_Unchkd_Filed, bool Include_Unchkd_Filed1, string _formattedName, string _firstName, string _middleName,
+        delegate StringBuilder Card_Builder(bool Include_Unchkd_Filed, bool Include_Name, string _formattedName, string _firstName, string _middleName,
                                             string _lastName, string _namePrefix, string _nameSuffix, string _title, string _role, string _organization,
                                             string _email1, string _email2, string _email3, string _website, string _im_name, string _busness_no,
                                             string _Home_no, string _other_no, string _street_B, string _city_B, string _state_B, string _postalCode_B,

@@ -21,7 +21,7 @@ namespace Vcard
         /// except the TEL group and PHOTO chooses its own CHARSET=utf-8 marker from IsUnicode, so
         /// ASCII-only lines stay unmarked. The caller owns the returned builder.
         /// </summary>
-        public static StringBuilder VCARD_VERSION_2_1(bool Include_Unchkd_Filed, bool Include_Unchkd_Filed1, string _formattedName, string _firstName, string _middleName,
+        public static StringBuilder VCARD_VERSION_2_1(bool Include_Unchkd_Filed, bool Include_Name, string _formattedName, string _firstName, string _middleName,
                                                 string _lastName, string _namePrefix, string _nameSuffix, string _title, string _role, string _organization,
                                                 string _email1, string _email2, string _email3, string _website, string _im_name, string _busness_no,
                                                 string _Home_no, string _other_no, string _street_B, string _city_B, string _state_B, string _postalCode_B,
@@ -86,7 +86,7 @@ namespace Vcard
 
             // The Name lines depend only on this second flag and on Name having text. The inverted
             // first flag has no effect on them.
-            if (Include_Unchkd_Filed1 == true)
+            if (Include_Name == true)
             {
                 if (Name.Length > 0)
                 {
@@ -103,7 +103,7 @@ namespace Vcard
 
             // Takes the same gate as the block above, so both Name lines appear together or not at
             // all.
-            if (Include_Unchkd_Filed1 == true)
+            if (Include_Name == true)
             {
                 if (Name.Length > 0)
                 {
@@ -1407,7 +1407,7 @@ namespace Vcard
         /// and CHARSET markers are still added. No parameter may be null, and the caller owns the
         /// result.
         /// </summary>
-        public static StringBuilder VCARD_VERSION_4_0(bool Include_Unchkd_Filed, bool Include_Unchkd_Filed1, string _formattedName, string _firstName, string _middleName,
+        public static StringBuilder VCARD_VERSION_4_0(bool Include_Unchkd_Filed, bool Include_Name, string _formattedName, string _firstName, string _middleName,
                                                      string _lastName, string _namePrefix, string _nameSuffix, string _title, string _role, string _organization,
                                                      string _email1, string _email2, string _email3, string _website, string _im_name, string _busness_no,
                                                      string _Home_no, string _other_no, string _street_B, string _city_B, string _state_B, string _postalCode_B,
@@ -1466,7 +1466,7 @@ namespace Vcard
 
             // Gated only by the second flag and a non-empty Name, independent of the inverted
             // first flag.
-            if (Include_Unchkd_Filed1 == true)
+            if (Include_Name == true)
             {
                 if (Name.Length > 0)
                 {
@@ -1482,7 +1482,7 @@ namespace Vcard
             }
 
             // Same gate as the preceding block, so the two Name lines always come as a pair.
-            if (Include_Unchkd_Filed1 == true)
+            if (Include_Name == true)
             {
                 if (Name.Length > 0)
                 {
@@ -2741,7 +2741,7 @@ namespace Vcard
         /// are always marked, while URL and ROLE never are. The relation and messenger blocks still
         /// test each value. No parameter may be null.
         /// </summary>
-        public static StringBuilder VCARD_VERSION_3_0(bool Include_Unchkd_Filed, bool Include_Unchkd_Filed1, string _formattedName, string _firstName, string _middleName,
+        public static StringBuilder VCARD_VERSION_3_0(bool Include_Unchkd_Filed, bool Include_Name, string _formattedName, string _firstName, string _middleName,
                                                     string _lastName, string _namePrefix, string _nameSuffix, string _title, string _role, string _organization,
                                                     string _email1, string _email2, string _email3, string _website, string _im_name, string _busness_no,
                                                     string _Home_no, string _other_no, string _street_B, string _city_B, string _state_B, string _postalCode_B,
@@ -2780,7 +2780,7 @@ namespace Vcard
             _vCard.Append("FN;CHARSET=utf-8:" + _firstName + " " + _middleName + " " + _lastName + "\r\n");
 
             // This Name block still calls IsUnicode, unlike the fixed-marker core lines above.
-            if (Include_Unchkd_Filed1 == true)
+            if (Include_Name == true)
             {
                 if (Name.Length > 0)
                 {
@@ -2796,7 +2796,7 @@ namespace Vcard
             }
 
             // Paired with the block above under the same gate.
-            if (Include_Unchkd_Filed1 == true)
+            if (Include_Name == true)
             {
                 if (Name.Length > 0)
                 {

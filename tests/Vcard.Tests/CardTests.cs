@@ -58,7 +58,7 @@ namespace Vcard.Tests
             Assert.Equal(new[] { "TEL;CELL;VOICE:", "TEL;WORK;VOICE:", "TEL;HOME;VOICE:", "TEL;VOICE:", "TEL;WORK;FAX:", "TEL;HOME;FAX:666" },
                          Card("2_1", true, false, "HomeFax", "666").Where(l => l.StartsWith("TEL")));
 
-            // The Name lines need Include_Unchkd_Filed1 and a Name with text.
+            // The Name lines need Include_Name and a Name with text.
             Assert.Equal(new[] { "N:Lee;Ann;;;", "FN:Ann  Lee", "N:Ann Lee", "FN:Ann Lee" },
                          Card("2_1", true, true, "_firstName", "Ann", "_lastName", "Lee", "Name", "Ann Lee").Where(l => l.StartsWith("N") || l.StartsWith("FN")));
             Assert.Single(Card("2_1", true, false, "Name", "Ann Lee").Where(l => l.StartsWith("FN")));
