@@ -3980,29 +3980,17 @@ namespace Vcard
         /// </summary>
         public static bool IsUnicode(string input)
         {
-            // This initial value is always overwritten by one branch of the comparison below.
-            bool x = true;
-            string _input = input;
             // The ASCII encoder replaces each character above 127 with '?'. A non-ASCII string
             // therefore cannot survive the round trip unchanged.
-            byte[] _byteCount = Encoding.ASCII.GetBytes(_input);
-            string _text = Encoding.ASCII.GetString(_byteCount);
+            byte[] _bytes = Encoding.ASCII.GetBytes(input);
+            string _text = Encoding.ASCII.GetString(_bytes);
             // The test compares the string with its own round trip. For "José" the round trip is
             // "Jos?", so the strings differ and the result is true. For "Lee" it is "Lee", so the
             // result is false. A '?' that is already in the input round-trips to itself and does
             // not count as non-ASCII.
-            if (_input == _text)
-            {
-                x = false;
-            }
-            else
-            {
-                x = true;
-            }
-
             // True means at least one character needed replacing. False means every character is
             // 0-127, including the empty string.
-            return x;
+            return input != _text;
         }
 
         /// <summary>
