@@ -22,7 +22,7 @@ public class Banner_Grd_Clr_Panel : Panel
         // not filled.
         if (this.ClientRectangle.Width > 0 && this.ClientRectangle.Height > 0)
         {
-            banner_brush = new LinearGradientBrush(this.ClientRectangle, Color.FromArgb(255, Theme_clr_1), Color.FromArgb(255, Theme_clr_1), LinearGradientMode.Horizontal);
+            banner_brush = new LinearGradientBrush(this.ClientRectangle, Theme_clr_1, Theme_clr_1, LinearGradientMode.Horizontal);
 
             e.Graphics.FillRectangle(banner_brush, this.ClientRectangle);
             banner_brush.Dispose();

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace Barcode_Software
 {
     /// <summary>
-    /// Event args passed to the WaitWindow focus events
+    /// Event args passed to the WaitWindow's worker method
     /// </summary>
     public class WaitWindowEventArgs : EventArgs
     {

@@ -243,7 +243,7 @@ namespace Vcard
                     {
                         result = Convert.ToBase64String(bArr, 0, bArr.Length);
                     }
-                    catch (ArgumentNullException ex)
+                    catch (ArgumentNullException)
                     {
                         return ("Binary data array is null.");
                     }
